@@ -1,0 +1,27 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+
+namespace Drive.Client.Views.BottomTabViews.Calculator {
+    public partial class CalculatorView : ContentView {
+        private static DataTemplate CreateCurrencyItemTemplate() {
+            return new DataTemplate(() => {
+                var item = new CurrencyStackItem();
+                // A new scope per entry keeps element names inside one item from clashing with the
+                // same names in other entries.
+                var nameScope = new NameScope();
+                NameScope.SetNameScope(item, nameScope);
+                return item;
+            });
+        }
+
+        private static DataTemplate CreateEngineTypeItemTemplate() {
+            // The factory runs once per entry, giving each its own item and scope.
+            return new DataTemplate(() => {
+                var item = new EngineTypeStackItem();
+                var nameScope = new NameScope();
+                NameScope.SetNameScope(item, nameScope);
+                return item;
+            });
+        }
+    }
+}

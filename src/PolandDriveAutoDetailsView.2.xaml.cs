@@ -1,0 +1,11 @@
+using Drive.Client.Views.Base;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Drive.Client.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class PolandDriveAutoDetailsView : ContentPageBaseView
+    {
+    }
+}
