@@ -1,3 +1,5 @@
+using Drive.Client.Views.Base;
+using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Drive.Client.Views

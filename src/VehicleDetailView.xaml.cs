@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Drive.Client.Views
 {
-    [XamlFilePath("Views\\VehicleDetailView.xaml")]
     [global::Xamarin.Forms.Xaml.XamlCompilation(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class VehicleDetailView : Drive.Client.Views.Base.ContentPageBaseView
     {

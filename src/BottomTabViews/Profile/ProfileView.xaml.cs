@@ -1,4 +1,3 @@
-using Drive.Client.Controls.Triggers;
 using Drive.Client.Models;
 using FFImageLoading.Transformations;
 using Xamarin.Essentials;

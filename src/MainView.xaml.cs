@@ -1,11 +1,13 @@
-using Drive.Client.Views.Base;
-using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Drive.Client.Views
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class PolandDriveAutoDetailsView : ContentPageBaseView
+    public partial class MainView
     {
+        public MainView()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -1,0 +1,13 @@
+using Xamarin.Forms.Xaml;
+
+namespace Drive.Client.Views.BottomTabViews.Calculator
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class CurrencyStackItem
+    {
+        public CurrencyStackItem()
+        {
+            InitializeComponent();
+        }
+    }
+}

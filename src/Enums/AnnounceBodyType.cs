@@ -1,0 +1,8 @@
+namespace Drive.Client.Enums
+{
+    public enum AnnounceBodyType
+    {
+        Text,
+        Image
+    }
+}
