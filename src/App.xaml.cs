@@ -1,5 +1,7 @@
+using Drive.Client.Services.Identity;
 using Drive.Client.Services.Navigation;
 using Drive.Client.Services.Popups;
+using Drive.Client.Services.RequestProvider;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -15,6 +17,8 @@ namespace Drive.Client
 
             DependencyService.Register<INavigationService, NavigationService>();
             DependencyService.Register<IPopupService, PopupService>();
+            DependencyService.Register<IRequestProvider, RequestProvider>();
+            DependencyService.Register<IIdentityService, IdentityService>();
         }
 
         protected override async void OnStart()

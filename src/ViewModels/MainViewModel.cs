@@ -1,4 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
+using Drive.Client.Helpers;
+using Drive.Client.Services.RequestProvider;
 using Drive.Client.ViewModels.Base;
 using Drive.Client.ViewModels.BottomTabViewModels.Bookmark;
 using Drive.Client.ViewModels.BottomTabViewModels.Calculator;
@@ -6,6 +10,8 @@ using Drive.Client.ViewModels.BottomTabViewModels.Home;
 using Drive.Client.ViewModels.BottomTabViewModels.PostBuilder;
 using Drive.Client.ViewModels.BottomTabViewModels.Profile;
 using Drive.Client.ViewModels.BottomTabViewModels.Search;
+using Drive.Client.ViewModels.Popups;
+using Xamarin.Forms;
 
 namespace Drive.Client.ViewModels
 {
@@ -23,10 +29,46 @@ namespace Drive.Client.ViewModels
             new ProfileViewModel(),
         };
 
+        public MainViewModel()
+        {
+            // A finished sign-in or registration shows the signed-in Profile.
+            MessagingCenter.Subscribe<object>(this, Settings.IdentityChangedMessage, sender =>
+            {
+                if (Settings.IsSignedIn)
+                {
+                    SelectedTabIndex = BottomTabs.FindIndex(tab => tab is ProfileViewModel);
+                }
+            });
+        }
+
         public int SelectedTabIndex
         {
             get => _selectedTabIndex;
             set => SetProperty(ref _selectedTabIndex, value);
+        }
+
+        /// <summary>
+        /// Asks the server for the lowest app version it still serves, and tells the user to update when this one is older.
+        /// </summary>
+        public override async Task InitializeAsync(object navigationData)
+        {
+            try
+            {
+                var version = await DependencyService.Get<IRequestProvider>().GetAsync<AppVersion>("api/version");
+                if (new Version(version.MinimalVersion) > typeof(App).Assembly.GetName().Version)
+                {
+                    await PopupService.ShowPopupAsync<UpdateAppVersionPopupViewModel>();
+                }
+            }
+            catch (ServiceException)
+            {
+                // Without the server the app still opens; each job shows the server's absence itself.
+            }
+        }
+
+        private class AppVersion
+        {
+            public string MinimalVersion { get; set; }
         }
     }
 }

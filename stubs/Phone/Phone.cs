@@ -29,6 +29,8 @@ namespace Phone
             Device.PlatformServices = new PhonePlatformServices(Loop);
             Device.Info = new PhoneDeviceInfo();
             DependencyService.Register<ISystemResourcesProvider, PhoneSystemResources>();
+            DependencyService.Register<Drive.Client.Services.Media.IPickMediaService, PhoneMediaPicker>();
+            DependencyService.RegisterSingleton<System.Net.Http.HttpMessageHandler>(Loop.CreateNetwork());
             Loop.Run(() =>
             {
                 var app = new Drive.Client.App();

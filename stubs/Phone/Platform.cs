@@ -21,7 +21,7 @@ namespace Phone
     public class MainLoop : SynchronizationContext
     {
         private readonly BlockingCollection<(SendOrPostCallback Callback, object State)> _queue = new BlockingCollection<(SendOrPostCallback, object)>();
-        private int _operations;
+        internal int _requests;
 
         public bool IsCurrent => Current == this;
 
@@ -29,9 +29,10 @@ namespace Phone
 
         public override void Send(SendOrPostCallback d, object state) => d(state);
 
-        public override void OperationStarted() => Interlocked.Increment(ref _operations);
-
-        public override void OperationCompleted() => Interlocked.Decrement(ref _operations);
+        /// <summary>
+        /// The phone's network: it counts the requests under way, so that the loop waits for their answers.
+        /// </summary>
+        public HttpMessageHandler CreateNetwork() => new Network(this);
 
         public override SynchronizationContext CreateCopy() => this;
 
@@ -42,8 +43,12 @@ namespace Phone
         {
             SetSynchronizationContext(this);
             Post(_ => action(), null);
-            while (_queue.TryTake(out var item, Volatile.Read(ref _operations) > 0 ? TimeSpan.FromSeconds(30) : TimeSpan.Zero))
+            while (_queue.TryTake(out var item, TimeSpan.FromMilliseconds(Volatile.Read(ref _requests) > 0 ? 30000 : 100)) || Volatile.Read(ref _requests) > 0)
             {
+                if (item.Callback == null)
+                {
+                    continue;
+                }
                 try
                 {
                     item.Callback(item.State);
@@ -52,6 +57,31 @@ namespace Phone
                 {
                     Console.Error.WriteLine("error: " + exception);
                 }
+            }
+        }
+    }
+
+    public class Network : DelegatingHandler
+    {
+        private readonly MainLoop _loop;
+
+        public Network(MainLoop loop) : base(new HttpClientHandler())
+        {
+            _loop = loop;
+        }
+
+        protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+        {
+            Interlocked.Increment(ref _loop._requests);
+            try
+            {
+                var response = await base.SendAsync(request, cancellationToken).ConfigureAwait(false);
+                await response.Content.LoadIntoBufferAsync().ConfigureAwait(false);
+                return response;
+            }
+            finally
+            {
+                Interlocked.Decrement(ref _loop._requests);
             }
         }
     }
@@ -163,6 +193,18 @@ namespace Phone
         public override Size ScaledScreenSize => new Size(360, 640);
 
         public override double ScalingFactor => 3;
+    }
+
+    /// <summary>
+    /// The platform's media picker: it asks for the path of an image file on standard input.
+    /// </summary>
+    public class PhoneMediaPicker : Drive.Client.Services.Media.IPickMediaService
+    {
+        public Task<string> PickImageAsync()
+        {
+            Console.WriteLine("(media picker) path of an image file:");
+            return Task.FromResult(Console.ReadLine()?.Trim());
+        }
     }
 
     public class PhoneSystemResources : ISystemResourcesProvider

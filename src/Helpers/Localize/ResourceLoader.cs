@@ -45,17 +45,27 @@ namespace Drive.Client.Helpers.Localize
     {
         private readonly ResourceLoader _loader;
 
+        private readonly string _text;
+
         public StringResource(ResourceLoader loader, string key)
         {
             _loader = loader;
             Key = key;
         }
 
+        /// <summary>
+        /// A text that is not the app's own, such as the server's message.
+        /// </summary>
+        public StringResource(string text)
+        {
+            _text = text;
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
 
         public string Key { get; }
 
-        public string Value => _loader.GetString(Key);
+        public string Value => _loader?.GetString(Key) ?? _text;
 
         public void Refresh() => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Value)));
     }

@@ -23,8 +23,8 @@ namespace Drive.Client.Services.Popups
             var page = (ContentPageBaseView)DependencyService.Get<INavigationService>().CurrentPage;
             var viewModel = Activator.CreateInstance<TViewModel>();
             var popup = (SinglePopupViewBase)Activator.CreateInstance(DependencyLocator.GetViewType(typeof(TViewModel)));
-            popup.BindingContext = viewModel;
             await viewModel.InitializeAsync(parameter);
+            popup.BindingContext = viewModel;
             page.ShowPopup(popup);
             object result = await viewModel.Closed;
             page.HidePopup(popup);

@@ -1,6 +1,9 @@
 using System;
 using Drive.Client.Helpers;
+using System.Windows.Input;
 using Drive.Client.Helpers.Localize;
+using Drive.Client.ViewModels.IdentityAccounting.Registration;
+using Drive.Client.ViewModels.IdentityAccounting.SignIn;
 using Xamarin.Forms;
 
 namespace Drive.Client.ViewModels.Base
@@ -21,6 +24,10 @@ namespace Drive.Client.ViewModels.Base
         public StringResource TabHeader { get; protected set; }
 
         public bool VisibilityClosedView => !Settings.IsSignedIn;
+
+        public ICommand SignUpCommand => new Command(async () => await NavigationService.NavigateToAsync<NameRegisterStepViewModel>());
+
+        public ICommand SignInCommand => new Command(async () => await NavigationService.NavigateToAsync<NameSignInStepViewModel>());
 
         public virtual void OnSelected()
         {

@@ -1,7 +1,10 @@
 using System;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Drive.Client.Helpers.Localize;
+using Drive.Client.Services.Identity;
 using Drive.Client.Validations;
 using Drive.Client.ViewModels.Base;
 using Xamarin.Forms;
@@ -22,6 +25,8 @@ namespace Drive.Client.ViewModels.IdentityAccounting
         public string FirstName { get; set; }
 
         public string LastName { get; set; }
+
+        public string NewPassword { get; set; }
     }
 
     /// <summary>
@@ -81,6 +86,34 @@ namespace Drive.Client.ViewModels.IdentityAccounting
             return base.InitializeAsync(navigationData);
         }
 
+        protected IIdentityService IdentityService => DependencyService.Get<IIdentityService>();
+
         protected abstract Task NextStepAsync();
+
+        protected void AddRequiredRule() => MainInput.Validations.Add(new ValidationRule<string>(value => !string.IsNullOrWhiteSpace(value), "RequiredField"));
+
+        protected void AddNameRules()
+        {
+            AddRequiredRule();
+            MainInput.Validations.Add(new ValidationRule<string>(value => Regex.IsMatch(value?.Trim() ?? string.Empty, @"^[\p{L}\d_.]{3,20}$"), "NameRule"));
+        }
+
+        protected void AddPasswordRules(bool checkStrength = true)
+        {
+            IsPasswordInput = true;
+            MainInputIconPath = null;
+            MainInputPlaceholder = ResourceLoader["PasswordUpperCase"];
+            AddRequiredRule();
+            if (checkStrength)
+            {
+                MainInput.Validations.Add(new ValidationRule<string>(value => value != null && value.Length >= 6 && value.Any(char.IsLetter) && value.Any(char.IsDigit), "PasswordRule"));
+            }
+        }
+
+        protected void AddMatchRule(Func<string> password)
+        {
+            AddPasswordRules();
+            MainInput.Validations.Add(new ValidationRule<string>(value => value == password(), "PasswordsDoNotMatch"));
+        }
     }
 }

@@ -1,12 +1,23 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Windows.Input;
 using Drive.Client.Helpers;
+using Drive.Client.Helpers.Localize;
+using Drive.Client.Services.Identity;
+using Drive.Client.Services.Media;
+using Drive.Client.Services.RequestProvider;
 using Drive.Client.ViewModels.Base;
+using Drive.Client.ViewModels.BottomTabViewModels.Popups;
+using Drive.Client.ViewModels.IdentityAccounting.EditProfile;
+using Drive.Client.ViewModels.Popups;
+using Xamarin.Forms;
 
 namespace Drive.Client.ViewModels.BottomTabViewModels.Profile
 {
     public class ProfileViewModel : TabbedViewModelBase
     {
         private int _selectedTabIndex;
+        private string _avatarUrl;
 
         public ProfileViewModel()
         {
@@ -21,12 +32,68 @@ namespace Drive.Client.ViewModels.BottomTabViewModels.Profile
             set => SetProperty(ref _selectedTabIndex, value);
         }
 
+        public string AvatarUrl
+        {
+            get => _avatarUrl;
+            set => SetProperty(ref _avatarUrl, value);
+        }
+
         public bool VisibilityRegistrationContent => !Settings.IsSignedIn;
 
-        protected override void OnIdentityChanged()
+        public ICommand LoginCommand => SignInCommand;
+
+        public ICommand RegisterCommand => SignUpCommand;
+
+        public ICommand SettingsCommand => new Command(async () =>
+        {
+            var choice = await PopupService.ShowPopupAsync<SelectorPopupViewModel>(new SelectorPopupArgs
+            {
+                Title = ResourceLoader["Settings"],
+                Items = new[] { ResourceLoader["Language"], ResourceLoader["ChangePassword"], ResourceLoader["SignOut"] },
+            }) as StringResource;
+            switch (choice?.Key)
+            {
+                case "Language":
+                    await PopupService.ShowPopupAsync<LanguageSelectPopupViewModel>();
+                    break;
+                case "ChangePassword":
+                    await NavigationService.NavigateToAsync<EditPasswordFirstStepViewModel>();
+                    break;
+                case "SignOut":
+                    DependencyService.Get<IIdentityService>().SignOut();
+                    break;
+            }
+        });
+
+        public ICommand ChangeAvatarCommand => new Command(async () =>
+        {
+            string path = await DependencyService.Get<IPickMediaService>().PickImageAsync();
+            try
+            {
+                if (!string.IsNullOrWhiteSpace(path))
+                {
+                    string contentType = "image/" + Path.GetExtension(path).TrimStart('.').ToLower().Replace("jpg", "jpeg");
+                    AvatarUrl = (await DependencyService.Get<IIdentityService>().UploadAvatarAsync(File.ReadAllBytes(path), contentType)).AvatarUrl;
+                }
+            }
+            catch (System.Exception exception) when (exception is ServiceException || exception is IOException)
+            {
+                await PopupService.ShowPopupAsync<RequestInfoPopupViewModel>(new[] { ResourceLoader["Error"], new StringResource(exception.Message) });
+            }
+        });
+
+        protected override async void OnIdentityChanged()
         {
             base.OnIdentityChanged();
             OnPropertyChanged(nameof(VisibilityRegistrationContent));
+            try
+            {
+                AvatarUrl = Settings.IsSignedIn ? (await DependencyService.Get<IIdentityService>().GetProfileAsync()).AvatarUrl : null;
+            }
+            catch (ServiceException)
+            {
+                AvatarUrl = null;
+            }
         }
     }
 }

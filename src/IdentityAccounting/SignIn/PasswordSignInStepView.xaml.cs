@@ -1,0 +1,13 @@
+using Xamarin.Forms.Xaml;
+
+namespace Drive.Client.Views.IdentityAccounting.SignIn
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class PasswordSignInStepView : StepBaseView
+    {
+        public PasswordSignInStepView()
+        {
+            InitializeComponent();
+        }
+    }
+}

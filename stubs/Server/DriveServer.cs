@@ -1,0 +1,193 @@
+using System.Security.Cryptography;
+using System.Text.Json;
+
+namespace Server
+{
+    public class Account
+    {
+        public string UserName { get; set; }
+        public string Salt { get; set; }
+        public string PasswordHash { get; set; }
+        public string AvatarUrl { get; set; }
+        public string ResetCode { get; set; }
+    }
+
+    public class Media
+    {
+        public string Id { get; set; }
+        public string ContentType { get; set; }
+        public string Data { get; set; }
+    }
+
+    public class State
+    {
+        public string MinimalAppVersion { get; set; } = "1.0.0";
+        public List<Account> Accounts { get; set; } = new();
+        public Dictionary<string, string> Tokens { get; set; } = new();
+        public List<Media> Media { get; set; } = new();
+    }
+
+    public record Credentials(string UserName, string Password);
+    public record CodeCheck(string UserName, string Code, string Password);
+    public record PasswordChange(string CurrentPassword, string NewPassword);
+
+    public static class DriveServer
+    {
+        private static readonly object Gate = new();
+
+        /// <summary>
+        /// Builds the server; StatePath (default state.json) names its state file.
+        /// </summary>
+        public static WebApplication Build(string[] args)
+        {
+            var builder = WebApplication.CreateBuilder(args);
+            builder.Logging.SetMinimumLevel(LogLevel.Warning);
+            var app = builder.Build();
+            string statePath = app.Configuration["StatePath"] ?? "state.json";
+            var state = File.Exists(statePath) ? JsonSerializer.Deserialize<State>(File.ReadAllText(statePath)) : new State();
+
+            IResult Change(Func<IResult> change)
+            {
+                lock (Gate)
+                {
+                    var result = change();
+                    File.WriteAllText(statePath, JsonSerializer.Serialize(state, new JsonSerializerOptions { WriteIndented = true }));
+                    return result;
+                }
+            }
+
+            Account User(HttpContext context)
+            {
+                string token = context.Request.Headers.Authorization.ToString().Replace("Bearer ", string.Empty);
+                lock (Gate)
+                {
+                    return state.Tokens.TryGetValue(token, out string name) ? state.Accounts.FirstOrDefault(account => account.UserName == name) : null;
+                }
+            }
+
+            Account Find(string userName) => state.Accounts.FirstOrDefault(account => string.Equals(account.UserName, userName, StringComparison.OrdinalIgnoreCase));
+
+            IResult SignIn(Account account)
+            {
+                string token = Convert.ToHexString(RandomNumberGenerator.GetBytes(24));
+                state.Tokens[token] = account.UserName;
+                return Results.Ok(new { token });
+            }
+
+            string MediaUrl(HttpContext context, Media media) => $"{context.Request.Scheme}://{context.Request.Host}/api/media/{media.Id}";
+
+            app.MapGet("/api/version", () => Results.Ok(new { minimalVersion = state.MinimalAppVersion }));
+
+            app.MapPost("/api/account/register", (Credentials credentials) => Change(() =>
+            {
+                if (string.IsNullOrWhiteSpace(credentials.UserName) || string.IsNullOrEmpty(credentials.Password))
+                {
+                    return Error("A name and a password are needed");
+                }
+                if (Find(credentials.UserName) != null)
+                {
+                    return Error("This name is taken", StatusCodes.Status409Conflict);
+                }
+                var account = new Account { UserName = credentials.UserName.Trim() };
+                SetPassword(account, credentials.Password);
+                state.Accounts.Add(account);
+                return SignIn(account);
+            }));
+
+            app.MapPost("/api/account/signin", (Credentials credentials) => Change(() =>
+            {
+                var account = Find(credentials.UserName);
+                return account != null && IsPassword(account, credentials.Password) ? SignIn(account) : Error("Wrong name or password", StatusCodes.Status401Unauthorized);
+            }));
+
+            app.MapPost("/api/account/forgot", (Credentials credentials) => Change(() =>
+            {
+                var account = Find(credentials.UserName);
+                if (account == null)
+                {
+                    return Error("No account has this name", StatusCodes.Status404NotFound);
+                }
+                account.ResetCode = RandomNumberGenerator.GetInt32(100000, 1000000).ToString();
+                Console.WriteLine($"Password reset code for {account.UserName}: {account.ResetCode}");
+                return Results.Ok();
+            }));
+
+            app.MapPost("/api/account/checkcode", (CodeCheck check) =>
+                Find(check.UserName) is Account account && account.ResetCode != null && account.ResetCode == check.Code ? Results.Ok() : Error("Wrong code"));
+
+            app.MapPost("/api/account/reset", (CodeCheck check) => Change(() =>
+            {
+                var account = Find(check.UserName);
+                if (account?.ResetCode == null || account.ResetCode != check.Code || string.IsNullOrEmpty(check.Password))
+                {
+                    return Error("Wrong code");
+                }
+                account.ResetCode = null;
+                SetPassword(account, check.Password);
+                return Results.Ok();
+            }));
+
+            app.MapPost("/api/account/password", (PasswordChange change, HttpContext context) => Change(() =>
+            {
+                var account = User(context);
+                if (account == null)
+                {
+                    return Results.Unauthorized();
+                }
+                if (!IsPassword(account, change.CurrentPassword))
+                {
+                    return Error("Wrong password");
+                }
+                if (!string.IsNullOrEmpty(change.NewPassword))
+                {
+                    SetPassword(account, change.NewPassword);
+                }
+                return Results.Ok();
+            }));
+
+            app.MapGet("/api/account/profile", (HttpContext context) =>
+                User(context) is Account account ? Results.Ok(new { userName = account.UserName, avatarUrl = account.AvatarUrl }) : Results.Unauthorized());
+
+            app.MapPost("/api/account/avatar", async (HttpContext context) =>
+            {
+                var account = User(context);
+                if (account == null)
+                {
+                    return Results.Unauthorized();
+                }
+                var media = await ReadMediaAsync(context);
+                return Change(() =>
+                {
+                    state.Media.Add(media);
+                    account.AvatarUrl = MediaUrl(context, media);
+                    return Results.Ok(new { userName = account.UserName, avatarUrl = account.AvatarUrl });
+                });
+            });
+
+            app.MapGet("/api/media/{id}", (string id) =>
+                state.Media.FirstOrDefault(media => media.Id == id) is Media media ? Results.Bytes(Convert.FromBase64String(media.Data), media.ContentType) : Results.NotFound());
+
+            return app;
+        }
+
+        private static IResult Error(string message, int status = StatusCodes.Status400BadRequest) => Results.Json(new { message }, statusCode: status);
+
+        private static async Task<Media> ReadMediaAsync(HttpContext context)
+        {
+            using var body = new MemoryStream();
+            await context.Request.Body.CopyToAsync(body);
+            return new Media { Id = Guid.NewGuid().ToString("N"), ContentType = context.Request.ContentType ?? "application/octet-stream", Data = Convert.ToBase64String(body.ToArray()) };
+        }
+
+        private static void SetPassword(Account account, string password)
+        {
+            account.Salt = Convert.ToBase64String(RandomNumberGenerator.GetBytes(16));
+            account.PasswordHash = Hash(password, account.Salt);
+        }
+
+        private static bool IsPassword(Account account, string password) => password != null && Hash(password, account.Salt) == account.PasswordHash;
+
+        private static string Hash(string password, string salt) =>
+            Convert.ToBase64String(Rfc2898DeriveBytes.Pbkdf2(password, Convert.FromBase64String(salt), 10000, HashAlgorithmName.SHA256, 32));
+    }
+}
