@@ -2,6 +2,7 @@ using Drive.Client.Services.Identity;
 using Drive.Client.Services.Navigation;
 using Drive.Client.Services.Popups;
 using Drive.Client.Services.RequestProvider;
+using Drive.Client.Services.Search;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -19,6 +20,7 @@ namespace Drive.Client
             DependencyService.Register<IPopupService, PopupService>();
             DependencyService.Register<IRequestProvider, RequestProvider>();
             DependencyService.Register<IIdentityService, IdentityService>();
+            DependencyService.Register<ISearchService, SearchService>();
         }
 
         protected override async void OnStart()

@@ -27,10 +27,13 @@ namespace Drive.Client.Views.Behaviors
 
         private static void OnItemSelected(object sender, SelectedItemChangedEventArgs e)
         {
-            var command = GetCommand((BindableObject)sender);
+            var listView = (ListView)sender;
+            var command = GetCommand(listView);
             if (e.SelectedItem != null && command != null && command.CanExecute(e.SelectedItem))
             {
                 command.Execute(e.SelectedItem);
+                // Cleared, so that the same row can be tapped again.
+                listView.SelectedItem = null;
             }
         }
     }

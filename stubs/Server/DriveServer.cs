@@ -19,12 +19,42 @@ namespace Server
         public string Data { get; set; }
     }
 
+    public record Record(DateTime Date, string Operation);
+    public record Vehicle(string Number, string Brand, string Model, int Year, List<Record> Records);
+    public record Resident(string LastName, string FirstName, string MiddleName, DateTime Birthday, List<Vehicle> Vehicles);
+    public record PolandVehicle(string Number, string Vin, DateTime Date, string Brand, string Model, int Year, string Fuel, string Engine, string Color);
+
+    /// <summary>
+    /// A search request: Kind is Resident, Poland or Cognitive; Status is Done or NotFound.
+    /// </summary>
+    public class SearchRequest
+    {
+        public string Id { get; set; }
+        public string UserName { get; set; }
+        public string Kind { get; set; }
+        public DateTime Created { get; set; }
+        public string Status { get; set; }
+        public string LastName { get; set; }
+        public string FirstName { get; set; }
+        public string MiddleName { get; set; }
+        public DateTime? DateOfBirth { get; set; }
+        public string Number { get; set; }
+        public string Vin { get; set; }
+        public DateTime? Date { get; set; }
+        public string VehicleNumber { get; set; }
+        public string ImageUrl { get; set; }
+        public int VehicleCount { get; set; }
+        public List<Vehicle> Vehicles { get; set; }
+        public PolandVehicle PolandVehicle { get; set; }
+    }
+
     public class State
     {
         public string MinimalAppVersion { get; set; } = "1.0.0";
         public List<Account> Accounts { get; set; } = new();
         public Dictionary<string, string> Tokens { get; set; } = new();
         public List<Media> Media { get; set; } = new();
+        public List<SearchRequest> Requests { get; set; } = new();
     }
 
     public record Credentials(string UserName, string Password);
@@ -163,6 +193,47 @@ namespace Server
                     return Results.Ok(new { userName = account.UserName, avatarUrl = account.AvatarUrl });
                 });
             });
+
+            var web = new JsonSerializerOptions(JsonSerializerDefaults.Web);
+            var residents = JsonSerializer.Deserialize<List<Resident>>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", "residents.json")), web);
+            var polandVehicles = JsonSerializer.Deserialize<List<PolandVehicle>>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", "poland.json")), web);
+
+            IResult Store(HttpContext context, SearchRequest request) => User(context) is Account account ? Change(() =>
+            {
+                request.Id = Guid.NewGuid().ToString("N");
+                request.UserName = account.UserName;
+                request.Created = DateTime.Now;
+                request.Status = request.VehicleCount > 0 || request.PolandVehicle != null ? "Done" : "NotFound";
+                state.Requests.Add(request);
+                return Results.Ok(request);
+            }) : Results.Unauthorized();
+
+            bool Same(string left, string right) => string.Equals(left?.Trim(), right?.Trim(), StringComparison.OrdinalIgnoreCase);
+
+            app.MapPost("/api/requests/person", (SearchRequest request, HttpContext context) =>
+            {
+                request.Kind = "Resident";
+                request.Vehicles = residents.Where(person => Same(person.LastName, request.LastName) && Same(person.FirstName, request.FirstName)
+                    && (string.IsNullOrWhiteSpace(request.MiddleName) || Same(person.MiddleName, request.MiddleName))
+                    && (request.DateOfBirth == null || person.Birthday == request.DateOfBirth.Value.Date)).SelectMany(person => person.Vehicles).ToList();
+                request.VehicleCount = request.Vehicles.Count;
+                return Store(context, request);
+            });
+
+            app.MapPost("/api/requests/poland", (SearchRequest request, HttpContext context) =>
+            {
+                request.Kind = "Poland";
+                request.PolandVehicle = polandVehicles.FirstOrDefault(vehicle => Same(vehicle.Number.Replace(" ", ""), request.Number?.Replace(" ", ""))
+                    && Same(vehicle.Vin, request.Vin) && vehicle.Date == request.Date?.Date);
+                return Store(context, request);
+            });
+
+            app.MapGet("/api/requests", (HttpContext context) => User(context) is Account account
+                ? Results.Ok(state.Requests.Where(request => request.UserName == account.UserName).OrderByDescending(request => request.Created))
+                : Results.Unauthorized());
+
+            app.MapGet("/api/requests/{id}", (string id, HttpContext context) =>
+                state.Requests.FirstOrDefault(request => request.Id == id && request.UserName == User(context)?.UserName) is SearchRequest request ? Results.Ok(request) : Results.NotFound());
 
             app.MapGet("/api/media/{id}", (string id) =>
                 state.Media.FirstOrDefault(media => media.Id == id) is Media media ? Results.Bytes(Convert.FromBase64String(media.Data), media.ContentType) : Results.NotFound());

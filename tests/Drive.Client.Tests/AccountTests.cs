@@ -100,7 +100,7 @@ namespace Drive.Client.Tests
             string image = Path.GetTempFileName() + ".png";
             File.WriteAllBytes(image, new byte[] { 137, 80, 78, 71 });
             Console.SetIn(new StringReader(image));
-            string avatar = Regex.Match(Screen.Tap("(tap)"), @"\(image ([0-9a-f]{32})\)").Groups[1].Value;
+            string avatar = Regex.Match(Screen.Tap(@"\(tap\)"), @"\(image ([0-9a-f]{32})\)").Groups[1].Value;
             Assert.Equal(new byte[] { 137, 80, 78, 71 }, new HttpClient().GetByteArrayAsync(Screen.ServerUrl + "api/media/" + avatar).Result);
         }
     }

@@ -13,7 +13,7 @@ using Xunit;
 namespace Drive.Client.Tests
 {
     /// <summary>
-    /// Drives the phone stand-in as a user does: finds a numbered target by its text, then taps or types into it.
+    /// Drives the phone stand-in as a user does: finds the first numbered target whose text matches a pattern, then taps or types into it.
     /// The app talks to the server replacement, started in-process on a free loopback port.
     /// </summary>
     public static class Screen
@@ -73,7 +73,7 @@ namespace Drive.Client.Tests
         private static int Target(string text)
         {
             string screen = Phone.Phone.Render();
-            var match = Regex.Matches(screen, @"^\[(\d+)\] (.*)$", RegexOptions.Multiline).LastOrDefault(line => line.Groups[2].Value.Contains(text));
+            var match = Regex.Matches(screen, @"^\[(\d+)\] (.*)$", RegexOptions.Multiline).FirstOrDefault(line => Regex.IsMatch(line.Groups[2].Value, text));
             Assert.True(match != null, $"no target '{text}' on the screen:\n{screen}");
             return int.Parse(match.Groups[1].Value);
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Drive.Client.Helpers.Localize;
@@ -90,12 +89,12 @@ namespace Drive.Client.ViewModels.IdentityAccounting
 
         protected abstract Task NextStepAsync();
 
-        protected void AddRequiredRule() => MainInput.Validations.Add(new ValidationRule<string>(value => !string.IsNullOrWhiteSpace(value), "RequiredField"));
+        protected void AddRequiredRule() => MainInput.Validations.Add(Rules.Required());
 
         protected void AddNameRules()
         {
             AddRequiredRule();
-            MainInput.Validations.Add(new ValidationRule<string>(value => Regex.IsMatch(value?.Trim() ?? string.Empty, @"^[\p{L}\d_.]{3,20}$"), "NameRule"));
+            MainInput.Validations.Add(Rules.Matches(@"^[\p{L}\d_.]{3,20}$", "NameRule"));
         }
 
         protected void AddPasswordRules(bool checkStrength = true)

@@ -24,7 +24,7 @@ namespace Drive.Client.ViewModels.BottomTabViewModels.Profile
             TabHeader = ResourceLoader["Profile"];
         }
 
-        public List<TabbedViewModelBase> HistoryTabs { get; } = new List<TabbedViewModelBase> { new MyPostsViewModel() };
+        public List<TabbedViewModelBase> HistoryTabs { get; } = new List<TabbedViewModelBase> { new MyPostsViewModel(), new HistoryViewModel() };
 
         public int SelectedTabIndex
         {
@@ -81,6 +81,8 @@ namespace Drive.Client.ViewModels.BottomTabViewModels.Profile
                 await PopupService.ShowPopupAsync<RequestInfoPopupViewModel>(new[] { ResourceLoader["Error"], new StringResource(exception.Message) });
             }
         });
+
+        public override void OnSelected() => HistoryTabs[SelectedTabIndex].OnSelected();
 
         protected override async void OnIdentityChanged()
         {
