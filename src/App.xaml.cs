@@ -1,3 +1,4 @@
+using Drive.Client.Services.Announcement;
 using Drive.Client.Services.Identity;
 using Drive.Client.Services.Navigation;
 using Drive.Client.Services.Popups;
@@ -21,6 +22,7 @@ namespace Drive.Client
             DependencyService.Register<IRequestProvider, RequestProvider>();
             DependencyService.Register<IIdentityService, IdentityService>();
             DependencyService.Register<ISearchService, SearchService>();
+            DependencyService.Register<IAnnounceService, AnnounceService>();
         }
 
         protected override async void OnStart()

@@ -11,6 +11,7 @@ using Drive.Client.ViewModels.BottomTabViewModels.PostBuilder;
 using Drive.Client.ViewModels.BottomTabViewModels.Profile;
 using Drive.Client.ViewModels.BottomTabViewModels.Search;
 using Drive.Client.ViewModels.Popups;
+using Drive.Client.ViewModels.Posts;
 using Xamarin.Forms;
 
 namespace Drive.Client.ViewModels
@@ -39,6 +40,7 @@ namespace Drive.Client.ViewModels
                     SelectedTabIndex = BottomTabs.FindIndex(tab => tab is ProfileViewModel);
                 }
             });
+            MessagingCenter.Subscribe<object>(this, NewPostViewModel.PublishedMessage, sender => SelectedTabIndex = BottomTabs.FindIndex(tab => tab is HomeViewModel));
         }
 
         public int SelectedTabIndex

@@ -165,15 +165,23 @@ namespace Phone
         private static void WalkRow(ListView list, StringBuilder screen, Cell cell, int groupIndex, int index)
         {
             var view = (cell as ViewCell)?.View;
-            if (view == null || HasTargets(view))
+            if (view == null || view.GestureRecognizers.OfType<TapGestureRecognizer>().Any(tap => tap.Command != null))
             {
                 Walk(view, screen);
                 return;
             }
+            // The row is a target; the targets inside it follow it, indented.
             Action tap = groupIndex < 0 ? () => list.NotifyRowTapped(index, cell) : () => list.NotifyRowTapped(groupIndex, index, cell);
+            Targets.Add(tap);
+            int number = Targets.Count;
             var row = new StringBuilder();
             Walk(view, row);
-            AddTarget(screen, tap, string.Join(" | ", row.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries)));
+            string[] lines = row.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
+            screen.AppendLine($"[{number}] " + string.Join(" | ", lines.Where(line => !line.StartsWith("["))));
+            foreach (string line in lines.Where(line => line.StartsWith("[")))
+            {
+                screen.AppendLine("    " + line);
+            }
         }
 
         private static void AddTarget(StringBuilder screen, object target, string text)

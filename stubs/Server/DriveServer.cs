@@ -48,6 +48,22 @@ namespace Server
         public PolandVehicle PolandVehicle { get; set; }
     }
 
+    public record Comment(string AuthorName, DateTime Created, [property: System.Text.Json.Serialization.JsonPropertyName("comment")] string Text);
+    public record AnnounceBody(string Type, string Text, List<string> MediaUrls);
+
+    /// <summary>
+    /// A post: Type is Text or Image; IsOwn is worked out for the user who asks.
+    /// </summary>
+    public class Post
+    {
+        public string Id { get; set; }
+        public string AuthorName { get; set; }
+        public DateTime Created { get; set; }
+        public bool IsOwn { get; set; }
+        public AnnounceBody AnnounceBody { get; set; }
+        public List<Comment> Comments { get; set; } = new();
+    }
+
     public class State
     {
         public string MinimalAppVersion { get; set; } = "1.0.0";
@@ -55,6 +71,7 @@ namespace Server
         public Dictionary<string, string> Tokens { get; set; } = new();
         public List<Media> Media { get; set; } = new();
         public List<SearchRequest> Requests { get; set; } = new();
+        public List<Post> Posts { get; set; } = new();
     }
 
     public record Credentials(string UserName, string Password);
@@ -74,7 +91,7 @@ namespace Server
             builder.Logging.SetMinimumLevel(LogLevel.Warning);
             var app = builder.Build();
             string statePath = app.Configuration["StatePath"] ?? "state.json";
-            var state = File.Exists(statePath) ? JsonSerializer.Deserialize<State>(File.ReadAllText(statePath)) : new State();
+            var state = File.Exists(statePath) ? JsonSerializer.Deserialize<State>(File.ReadAllText(statePath), new JsonSerializerOptions { PropertyNameCaseInsensitive = true }) : new State();
 
             IResult Change(Func<IResult> change)
             {
@@ -234,6 +251,57 @@ namespace Server
 
             app.MapGet("/api/requests/{id}", (string id, HttpContext context) =>
                 state.Requests.FirstOrDefault(request => request.Id == id && request.UserName == User(context)?.UserName) is SearchRequest request ? Results.Ok(request) : Results.NotFound());
+
+            app.MapGet("/api/posts", (HttpContext context) =>
+            {
+                string userName = User(context)?.UserName;
+                return state.Posts.OrderByDescending(post => post.Created).Select(post =>
+                    new Post { Id = post.Id, AuthorName = post.AuthorName, Created = post.Created, IsOwn = post.AuthorName == userName, AnnounceBody = post.AnnounceBody }).ToList();
+            });
+
+            app.MapGet("/api/posts/{id}/comments", (string id) =>
+                state.Posts.FirstOrDefault(post => post.Id == id) is Post post ? Results.Ok(post.Comments.OrderBy(comment => comment.Created)) : Results.NotFound());
+
+            app.MapPost("/api/media", async (HttpContext context) =>
+            {
+                if (User(context) == null)
+                {
+                    return Results.Unauthorized();
+                }
+                var media = await ReadMediaAsync(context);
+                return Change(() =>
+                {
+                    state.Media.Add(media);
+                    return Results.Ok(new { id = media.Id, url = MediaUrl(context, media) });
+                });
+            });
+
+            app.MapPost("/api/posts", (AnnounceBody body, HttpContext context) => User(context) is Account account ? Change(() =>
+            {
+                var mediaUrls = body.MediaUrls ?? new List<string>();
+                if (string.IsNullOrWhiteSpace(body.Text) || body.Type != "Text" && body.Type != "Image" || body.Type == "Image" && mediaUrls.Count == 0)
+                {
+                    return Error("A post needs a text, and an image post an image");
+                }
+                var post = new Post { Id = Guid.NewGuid().ToString("N"), AuthorName = account.UserName, Created = DateTime.Now, IsOwn = true, AnnounceBody = body with { MediaUrls = mediaUrls } };
+                state.Posts.Add(post);
+                return Results.Ok(post);
+            }) : Results.Unauthorized());
+
+            app.MapDelete("/api/posts/{id}", (string id, HttpContext context) => Change(() =>
+            {
+                var post = state.Posts.FirstOrDefault(candidate => candidate.Id == id);
+                if (post == null)
+                {
+                    return Results.NotFound();
+                }
+                if (post.AuthorName != User(context)?.UserName)
+                {
+                    return Error("Only its author can remove a post", StatusCodes.Status403Forbidden);
+                }
+                state.Posts.Remove(post);
+                return Results.Ok();
+            }));
 
             app.MapGet("/api/media/{id}", (string id) =>
                 state.Media.FirstOrDefault(media => media.Id == id) is Media media ? Results.Bytes(Convert.FromBase64String(media.Data), media.ContentType) : Results.NotFound());

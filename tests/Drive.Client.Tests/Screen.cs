@@ -73,7 +73,7 @@ namespace Drive.Client.Tests
         private static int Target(string text)
         {
             string screen = Phone.Phone.Render();
-            var match = Regex.Matches(screen, @"^\[(\d+)\] (.*)$", RegexOptions.Multiline).FirstOrDefault(line => Regex.IsMatch(line.Groups[2].Value, text));
+            var match = Regex.Matches(screen, @"^\s*\[(\d+)\] (.*)$", RegexOptions.Multiline).FirstOrDefault(line => Regex.IsMatch(line.Groups[2].Value, text));
             Assert.True(match != null, $"no target '{text}' on the screen:\n{screen}");
             return int.Parse(match.Groups[1].Value);
         }

@@ -42,10 +42,22 @@ namespace Drive.Client.Controls.Switcher
                 int tabIndex = index;
                 var header = new LabelExtended { FontSize = 13, BindingContext = items[index] };
                 header.SetBinding(Label.TextProperty, "TabHeader.Value");
-                header.GestureRecognizers.Add(new TapGestureRecognizer { Command = new Command(() => SelectedContentItemIndex = tabIndex) });
+                header.GestureRecognizers.Add(new TapGestureRecognizer { Command = new Command(() => Select(tabIndex)) });
                 _headers.Children.Add(header);
             }
             ShowSelected();
+        }
+
+        /// <summary>
+        /// Tapping the header of the tab that is already shown selects it again.
+        /// </summary>
+        private void Select(int index)
+        {
+            if (index == SelectedContentItemIndex)
+            {
+                ShowSelected();
+            }
+            SelectedContentItemIndex = index;
         }
 
         private void ShowSelected()

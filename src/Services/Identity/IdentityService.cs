@@ -24,7 +24,7 @@ namespace Drive.Client.Services.Identity
 
         Task<UserProfile> GetProfileAsync();
 
-        Task<UserProfile> UploadAvatarAsync(byte[] image, string contentType);
+        Task<UserProfile> UploadAvatarAsync(string imagePath);
     }
 
     /// <summary>
@@ -60,6 +60,6 @@ namespace Drive.Client.Services.Identity
 
         public Task<UserProfile> GetProfileAsync() => RequestProvider.GetAsync<UserProfile>("api/account/profile");
 
-        public Task<UserProfile> UploadAvatarAsync(byte[] image, string contentType) => RequestProvider.PostBytesAsync<UserProfile>("api/account/avatar", image, contentType);
+        public Task<UserProfile> UploadAvatarAsync(string imagePath) => RequestProvider.PostFileAsync<UserProfile>("api/account/avatar", imagePath);
     }
 }

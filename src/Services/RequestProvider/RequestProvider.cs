@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
@@ -26,7 +27,7 @@ namespace Drive.Client.Services.RequestProvider
 
         Task<TResult> PostAsync<TResult>(string path, object data);
 
-        Task<TResult> PostBytesAsync<TResult>(string path, byte[] data, string contentType);
+        Task<TResult> PostFileAsync<TResult>(string path, string filePath);
 
         Task DeleteAsync(string path);
     }
@@ -47,10 +48,13 @@ namespace Drive.Client.Services.RequestProvider
         public Task<TResult> PostAsync<TResult>(string path, object data) =>
             SendAsync<TResult>(new HttpRequestMessage(HttpMethod.Post, path) { Content = new StringContent(JsonConvert.SerializeObject(data), Encoding.UTF8, "application/json") });
 
-        public Task<TResult> PostBytesAsync<TResult>(string path, byte[] data, string contentType)
+        /// <summary>
+        /// Sends an image file as it is, its type told by its extension.
+        /// </summary>
+        public Task<TResult> PostFileAsync<TResult>(string path, string filePath)
         {
-            var content = new ByteArrayContent(data);
-            content.Headers.ContentType = new MediaTypeHeaderValue(contentType);
+            var content = new ByteArrayContent(File.ReadAllBytes(filePath));
+            content.Headers.ContentType = new MediaTypeHeaderValue("image/" + Path.GetExtension(filePath).TrimStart('.').ToLower().Replace("jpg", "jpeg"));
             return SendAsync<TResult>(new HttpRequestMessage(HttpMethod.Post, path) { Content = content });
         }
 

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Drive.Client.Enums;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
 
 namespace Drive.Client.Models.EntityModels.Announcement
 {
@@ -24,16 +26,26 @@ namespace Drive.Client.Models.EntityModels.Announcement
 
         public DateTime Created { get; set; }
 
+        public bool IsOwn { get; set; }
+
         public AnnounceBody AnnounceBody { get; set; }
     }
 
     public class AnnounceBody
     {
+        [JsonConverter(typeof(StringEnumConverter))]
         public AnnounceBodyType Type { get; set; }
 
         public string Text { get; set; }
 
         public List<string> MediaUrls { get; set; } = new List<string>();
+    }
+
+    public class AttachedPostMedia
+    {
+        public string FilePath { get; set; }
+
+        public string FileName => System.IO.Path.GetFileName(FilePath);
     }
 
     public class AnnounceComment

@@ -12,12 +12,14 @@ namespace Drive.Client.ViewModels.BottomTabViewModels.Home
             TabHeader = ResourceLoader["Home"];
         }
 
-        public List<TabbedViewModelBase> PostTabs { get; } = new List<TabbedViewModelBase> { new SavedViewModel() };
+        public List<TabbedViewModelBase> PostTabs { get; } = new List<TabbedViewModelBase> { new PostsViewModel(), new SavedViewModel() };
 
         public int SelectedTabIndex
         {
             get => _selectedTabIndex;
             set => SetProperty(ref _selectedTabIndex, value);
         }
+
+        public override void OnSelected() => PostTabs[SelectedTabIndex].OnSelected();
     }
 }

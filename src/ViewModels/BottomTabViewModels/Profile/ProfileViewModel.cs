@@ -72,8 +72,7 @@ namespace Drive.Client.ViewModels.BottomTabViewModels.Profile
             {
                 if (!string.IsNullOrWhiteSpace(path))
                 {
-                    string contentType = "image/" + Path.GetExtension(path).TrimStart('.').ToLower().Replace("jpg", "jpeg");
-                    AvatarUrl = (await DependencyService.Get<IIdentityService>().UploadAvatarAsync(File.ReadAllBytes(path), contentType)).AvatarUrl;
+                    AvatarUrl = (await DependencyService.Get<IIdentityService>().UploadAvatarAsync(path)).AvatarUrl;
                 }
             }
             catch (System.Exception exception) when (exception is ServiceException || exception is IOException)

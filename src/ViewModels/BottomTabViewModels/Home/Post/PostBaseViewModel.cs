@@ -1,24 +1,58 @@
+using System;
+using System.Linq;
+using System.Windows.Input;
+using Drive.Client.Helpers.Localize;
 using Drive.Client.Models.EntityModels.Announcement;
+using Drive.Client.Services.Announcement;
+using Drive.Client.Services.RequestProvider;
 using Drive.Client.ViewModels.Base;
+using Drive.Client.ViewModels.Popups;
+using Xamarin.Forms;
 
 namespace Drive.Client.ViewModels.BottomTabViewModels.Home.Post
 {
     /// <summary>
-    /// A post of the feed, as a row shows it.
+    /// A post of the feed, as a row shows it; the user's own posts offer their functions.
     /// </summary>
     public class PostBaseViewModel : ViewModelBase
     {
-        public PostBaseViewModel(Announce post)
+        private readonly Action<PostBaseViewModel> _removed;
+
+        public PostBaseViewModel(Announce post, Action<PostBaseViewModel> removed)
         {
             Post = post;
+            _removed = removed;
         }
 
         public Announce Post { get; }
 
         public string AuthorName => Post.AuthorName;
 
-        public System.DateTime Created => Post.Created;
+        public DateTime Created => Post.Created;
 
         public string MainMessage => Post.AnnounceBody.Text;
+
+        public string SourceUrl => Post.AnnounceBody.MediaUrls.FirstOrDefault();
+
+        public bool IsOwnPost => Post.IsOwn;
+
+        public ICommand ShowImageCommand => new Command(() => Device.OpenUri(new Uri(SourceUrl)));
+
+        public ICommand ShowPostFunctionsCommand => new Command(async () =>
+        {
+            if (!(await PopupService.ShowPopupAsync<PostFunctionPopupViewModel>() is true))
+            {
+                return;
+            }
+            try
+            {
+                await DependencyService.Get<IAnnounceService>().DeleteAnnounceAsync(Post.Id);
+                _removed(this);
+            }
+            catch (ServiceException exception)
+            {
+                await PopupService.ShowPopupAsync<RequestInfoPopupViewModel>(new[] { ResourceLoader["Error"], new StringResource(exception.Message) });
+            }
+        });
     }
 }
