@@ -303,6 +303,8 @@ namespace Server
                 return Results.Ok();
             }));
 
+            app.MapGet("/api/rates", () => Results.Text(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", "rates.json")), "application/json"));
+
             app.MapGet("/api/media/{id}", (string id) =>
                 state.Media.FirstOrDefault(media => media.Id == id) is Media media ? Results.Bytes(Convert.FromBase64String(media.Data), media.ContentType) : Results.NotFound());
 
