@@ -6,6 +6,7 @@ using System.Windows.Input;
 using Drive.Client.Helpers.Localize;
 using Drive.Client.Services.Navigation;
 using Drive.Client.Services.Popups;
+using Drive.Client.ViewModels.Popups;
 using Xamarin.Forms;
 
 namespace Drive.Client.ViewModels.Base
@@ -31,6 +32,12 @@ namespace Drive.Client.ViewModels.Base
         public ICommand BackCommand => new Command(async () => await NavigationService.GoBackAsync());
 
         public virtual Task InitializeAsync(object navigationData) => Task.CompletedTask;
+
+        /// <summary>
+        /// Tells the user what went wrong, such as the server's refusal, in RequestInfoPopupView.
+        /// </summary>
+        protected Task ShowErrorAsync(string message) =>
+            PopupService.ShowPopupAsync<RequestInfoPopupViewModel>(new[] { ResourceLoader["Error"], new StringResource(message) });
 
         protected bool SetProperty<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
         {

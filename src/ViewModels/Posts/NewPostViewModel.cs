@@ -2,14 +2,12 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Drive.Client.Helpers.Localize;
 using Drive.Client.Models.EntityModels.Announcement;
 using Drive.Client.Services.Announcement;
 using Drive.Client.Services.Media;
 using Drive.Client.Services.RequestProvider;
 using Drive.Client.Validations;
 using Drive.Client.ViewModels.Base;
-using Drive.Client.ViewModels.Popups;
 using Xamarin.Forms;
 
 namespace Drive.Client.ViewModels.Posts
@@ -89,7 +87,7 @@ namespace Drive.Client.ViewModels.Posts
             }
             catch (System.Exception exception) when (exception is ServiceException || exception is System.IO.IOException)
             {
-                await PopupService.ShowPopupAsync<RequestInfoPopupViewModel>(new[] { ResourceLoader["Error"], new StringResource(exception.Message) });
+                await ShowErrorAsync(exception.Message);
             }
         });
 

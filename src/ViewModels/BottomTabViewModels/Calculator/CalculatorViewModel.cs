@@ -92,7 +92,7 @@ namespace Drive.Client.ViewModels.BottomTabViewModels.Calculator
             }
             catch (ServiceException exception)
             {
-                await PopupService.ShowPopupAsync<RequestInfoPopupViewModel>(new[] { ResourceLoader["Error"], new StringResource(exception.Message) });
+                await ShowErrorAsync(exception.Message);
             }
         });
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using Drive.Client.Helpers;
-using Drive.Client.Helpers.Localize;
 using Drive.Client.Models.EntityModels.Search;
 using Drive.Client.Services.RequestProvider;
 using Drive.Client.Services.Search;
@@ -50,7 +49,7 @@ namespace Drive.Client.ViewModels.BottomTabViewModels.Profile
             }
             catch (ServiceException exception)
             {
-                await PopupService.ShowPopupAsync<RequestInfoPopupViewModel>(new[] { ResourceLoader["Error"], new StringResource(exception.Message) });
+                await ShowErrorAsync(exception.Message);
             }
         });
 

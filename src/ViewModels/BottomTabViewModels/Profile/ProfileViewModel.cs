@@ -77,7 +77,7 @@ namespace Drive.Client.ViewModels.BottomTabViewModels.Profile
             }
             catch (System.Exception exception) when (exception is ServiceException || exception is IOException)
             {
-                await PopupService.ShowPopupAsync<RequestInfoPopupViewModel>(new[] { ResourceLoader["Error"], new StringResource(exception.Message) });
+                await ShowErrorAsync(exception.Message);
             }
         });
 

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Input;
-using Drive.Client.Helpers.Localize;
 using Drive.Client.Models.EntityModels.Announcement;
 using Drive.Client.Services.Announcement;
 using Drive.Client.Services.RequestProvider;
@@ -51,7 +50,7 @@ namespace Drive.Client.ViewModels.BottomTabViewModels.Home.Post
             }
             catch (ServiceException exception)
             {
-                await PopupService.ShowPopupAsync<RequestInfoPopupViewModel>(new[] { ResourceLoader["Error"], new StringResource(exception.Message) });
+                await ShowErrorAsync(exception.Message);
             }
         });
     }
