@@ -21,10 +21,6 @@ namespace Drive.Client.ViewModels.IdentityAccounting
 
         public string Code { get; set; }
 
-        public string FirstName { get; set; }
-
-        public string LastName { get; set; }
-
         public string NewPassword { get; set; }
     }
 
