@@ -94,7 +94,7 @@ namespace Phone
             {
                 screen.AppendLine("---- " + element.GetType().Name + " ----");
             }
-            if (element is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault(tap => tap.Command != null) is TapGestureRecognizer recognizer)
+            if (element is View view && TapOf(view) is TapGestureRecognizer recognizer)
             {
                 string text = TextOf(view);
                 AddTarget(screen, (Action)(() => recognizer.SendTapped(view)), string.IsNullOrWhiteSpace(text) ? ImageOf(view) ?? "(tap)" : text);
@@ -165,7 +165,7 @@ namespace Phone
         private static void WalkRow(ListView list, StringBuilder screen, Cell cell, int groupIndex, int index)
         {
             var view = (cell as ViewCell)?.View;
-            if (view == null || view.GestureRecognizers.OfType<TapGestureRecognizer>().Any(tap => tap.Command != null))
+            if (view == null || TapOf(view) != null)
             {
                 Walk(view, screen);
                 return;
@@ -190,9 +190,14 @@ namespace Phone
             screen.AppendLine($"[{Targets.Count}] {text}");
         }
 
+        /// <summary>
+        /// The view's tap that does something, if it has one.
+        /// </summary>
+        private static TapGestureRecognizer TapOf(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault(tap => tap.Command != null);
+
         private static bool HasTargets(Element element) =>
             element is InputView || element is ListView
-            || element is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any(tap => tap.Command != null)
+            || element is View view && TapOf(view) != null
             || ((IElementController)element).LogicalChildren.Any(HasTargets);
 
         private static string TextOf(Element element)
